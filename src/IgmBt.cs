@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class IgmBt:MonoBehaviour {
+	public GameObject nextCamera = null;
+	public GameObject myCamera = null;
+
+	// Use this for initialization
+	void Start () {
+	}
+	
+	/// <summary>
+	/// Switches from one panel camera to the next; either end may be left unassigned.
+	/// </summary>
+	void OnClick () {
+		if(nextCamera != null) {
+			nextCamera.active = true;
+		}
+		if(myCamera != null) {
+			myCamera.active = false;
+		}
+	}
+}

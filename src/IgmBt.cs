@@ -10,8 +10,10 @@ public class IgmBt:MonoBehaviour {
 	
 	/// <summary>
 	/// Switches from one panel camera to the next; either end may be left unassigned.
+	/// Time stops while the in-game menu is open.
 	/// </summary>
 	void OnClick () {
+		Time.timeScale = 0;
 		if(nextCamera != null) {
 			nextCamera.active = true;
 		}

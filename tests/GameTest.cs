@@ -23,6 +23,7 @@ public abstract class GameTest : IDisposable {
 
 	public void Dispose () {
 		Console.SetOut(console);
+		Assert.DoesNotContain("exception", Printed);
 	}
 
 	protected static void Start (string scene, bool android = false) {
@@ -67,6 +68,7 @@ public abstract class GameTest : IDisposable {
 	/// A level with its tutorial seen, the cat landed and waiting.
 	/// </summary>
 	protected void Level (bool android = false) {
+		PlayerPrefs.SetInt("VERSION", 13);
 		PlayerPrefs.SetFloat("GAME_HELPPER0", 1);
 		Start("1Island", android);
 		Do("frames 60");
@@ -84,6 +86,21 @@ public abstract class GameTest : IDisposable {
 		}
 		return output + Do("up", "frames 1");
 	}
+
+	/// <summary>
+	/// Flies on, with a key held where one is named, until the cat has landed.
+	/// </summary>
+	protected string Land (string key = "D") {
+		string output = Do("key " + key);
+		for (int i = 0; i < 300 && !Live("GameOverCamera"); i++) {
+			output += Do("frames 1");
+		}
+		return output + Do("unkey " + key);
+	}
+
+	protected static float Shaking { get { return (float)typeof(ShockController).GetField("shockTime", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Camera.main.GetComponent<ShockController>()); } }
+
+	protected static float Energy { get { return GameObject.Find("EnergyBar").GetComponent<UISlider>().sliderValue; } }
 
 	/// <summary>
 	/// Puts a live object of that name onto the cat, as if the cat had flown into it.

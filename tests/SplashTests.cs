@@ -90,16 +90,19 @@ public class SplashTests : GameTest {
 		Assert.Equal(0, AudioListener.volume);
 		Assert.Equal(0, Pref("MUTE0"));
 		Assert.True(Live("Mute"));
-		AudioSource source = GameObject.Find("Sound").AddComponent<AudioSource>();
-		source.clip = new AudioClip();
-		source.Play();
-		Assert.DoesNotContain("sound:", Printed);
-
 		Do("click Sound", "frames 1");
 		Assert.False(AudioListener.pause);
 		Assert.Equal(1, AudioListener.volume);
 		Assert.Equal(1, Pref("MUTE0"));
 		Assert.False(Live("Mute"));
+
+		Do("click Sound");
+		Level();
+		Throw(100, 100);
+		Do("frames 40");
+		string caught = Meet("starBig(Clone)");
+		Assert.Contains("NotifyCollision name=starBig(Clone)", caught);
+		Assert.DoesNotContain("sound:", Printed);
 	}
 
 	[Fact]

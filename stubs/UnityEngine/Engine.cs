@@ -224,7 +224,10 @@ namespace UnityEngine {
 
 		static void Remove(Object obj) {
 			GameObject go = obj as GameObject;
-			if (go == null) {
+			if (obj.destroyed) {
+				return;
+			}
+			if ((object)go == null) {
 				Component c = (Component)obj;
 				c.destroyed = true;
 				c.owner.components.Remove(c);

@@ -11,10 +11,6 @@ namespace UnityEngine {
 			this.x = x;
 			this.y = y;
 		}
-
-		public override string ToString() {
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y);
-		}
 	}
 
 	public struct Vector3 {
@@ -140,14 +136,9 @@ namespace UnityEngine {
 
 	public static class Random {
 		static System.Random generator = new System.Random(0);
-		static int mySeed;
 
 		public static int seed {
-			get { return mySeed; }
-			set {
-				mySeed = value;
-				generator = new System.Random(value);
-			}
+			set { generator = new System.Random(value); }
 		}
 
 		/// <summary>

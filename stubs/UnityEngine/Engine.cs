@@ -247,14 +247,9 @@ namespace UnityEngine {
 		}
 
 		static void Clear() {
-			foreach (GameObject go in objects) {
-				go.destroyed = true;
-				foreach (Component c in go.components) {
-					c.destroyed = true;
-				}
+			foreach (GameObject go in objects.ToArray()) {
+				Remove(go);
 			}
-			objects.Clear();
-			components.Clear();
 			destroys.Clear();
 			touching.Clear();
 			drawn.Clear();

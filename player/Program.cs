@@ -20,7 +20,7 @@ public static class Program {
 			} else if (Array.IndexOf(Scenes.NAMES, args[i]) >= 0) {
 				scene = args[i];
 			} else {
-				Console.WriteLine("usage: player [Splash|Upgrade|1Island|2Desert|3Snow] [--android] [--prefs FILE]");
+				Console.WriteLine("usage: player [Splash|Upgrade|1Island|2Desert|3Snow|AccelerationTest] [--android] [--prefs FILE]");
 				return 1;
 			}
 		}
@@ -132,6 +132,10 @@ public static class Program {
 		UILabel label = go.GetComponent<UILabel>();
 		UISlider slider = go.GetComponent<UISlider>();
 		UICheckbox box = go.GetComponent<UICheckbox>();
+		ParticleSystem particles = go.GetComponent<ParticleSystem>();
+		if (go.transform.eulerAngles != Vector3.zero) {
+			line += " rotation " + go.transform.eulerAngles;
+		}
 		if (label != null) {
 			line += " \"" + label.text.Replace("\n", "\\n") + "\"";
 		}
@@ -140,6 +144,9 @@ public static class Program {
 		}
 		if (box != null) {
 			line += box.isChecked ? " checked" : " unchecked";
+		}
+		if (particles != null && particles.enableEmission) {
+			line += " emitting " + particles.emissionRate.ToString("0.###", CultureInfo.InvariantCulture);
 		}
 		Console.WriteLine(line);
 		foreach (Transform child in go.transform) {

@@ -2,17 +2,19 @@ using AnimationOrTween;
 using UnityEngine;
 
 /// <summary>
-/// Builds the scenes of shared/SCENES.md in code, wiring the scripts' public fields as Unity's
+/// Builds the game's scenes in code, wiring the scripts' public fields as Unity's
 /// inspector would. It holds no game logic.
 /// </summary>
 public static class Scenes {
-	public static readonly string[] NAMES = { "Splash", "Upgrade", "1Island", "2Desert", "3Snow" };
+	public static readonly string[] NAMES = { "Splash", "Upgrade", "1Island", "2Desert", "3Snow", "AccelerationTest" };
 
 	public static void Build (string scene) {
 		if (scene == "Splash") {
 			BuildSplash();
 		} else if (scene == "Upgrade") {
 			BuildUpgrade();
+		} else if (scene == "AccelerationTest") {
+			New("AccelerationTest").AddComponent<AccelerationTest>();
 		} else {
 			BuildLevel();
 		}

@@ -244,11 +244,13 @@ public class FlightTests : GameTest {
 	}
 
 	[Fact]
-	public void TiltTurnsAnAccelerationTestAndTheCameraDrawsItsView () {
-		Level();
-		Transform tilted = new GameObject("Tilted").AddComponent<AccelerationTest>().transform;
+	public void TiltTurnsTheAccelerationTestAndTheLevelCameraDrawsItsView () {
+		Start("AccelerationTest");
 		string screen = Do("tilt 2 3 0", "frames 1", "show");
-		Assert.Equal(new Vector3(357, 2, 0), tilted.eulerAngles);
+		Assert.Contains("(2.0, 3.0, 0.0)\n", screen);
+		Assert.Contains("AccelerationTest (0.0, 0.0, 0.0) rotation (357.0, 2.0, 0.0)", screen);
+		Level();
+		screen = Do("show");
 		Assert.Contains("line (0.0, 0.0, 0.0) - (0.0, 480.0, 0.0)", screen);
 		Assert.Contains("line (800.0, 0.0, 0.0) - (800.0, 480.0, 0.0)", screen);
 	}

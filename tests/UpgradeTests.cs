@@ -92,12 +92,8 @@ public class UpgradeTests : GameTest {
 	[Fact]
 	public void TurnButtonsTurnTheCatModelWhileHeld () {
 		Upgrade();
-		Do("press TurnLeft", "frames 3");
-		Assert.Equal(3, GameObject.Find("CatModel").transform.eulerAngles.y, 3);
-		Assert.True(Live("TurnLeftOn"));
-		Do("release TurnLeft", "frames 2", "press TurnRight", "frames 1");
-		Assert.False(Live("TurnLeftOn"));
-		Assert.Equal(2, GameObject.Find("CatModel").transform.eulerAngles.y, 3);
+		Assert.Contains("CatModel (0.0, 0.0, 0.0) rotation (0.0, 3.0, 0.0)\nTurnLeft (0.0, 0.0, 0.0)\n  TurnLeftOn", Do("press TurnLeft", "frames 3", "show"));
+		Assert.Contains("CatModel (0.0, 0.0, 0.0) rotation (0.0, 2.0, 0.0)\nTurnLeft (0.0, 0.0, 0.0)\nTurnRight", Do("release TurnLeft", "frames 2", "press TurnRight", "frames 1", "show"));
 	}
 
 	[Fact]

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity itself): the components and services that the game's
-// scripts call, each doing the plain thing of shared/ENGINE.md.
+// scripts call, each doing the plain thing.
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity itself): the scene, the frame loop, messages, box physics
-// and level loading of shared/ENGINE.md, driven by the player.
+// and level loading, driven by the player.
 using System;
 using System.Collections.Generic;
 using System.Reflection;

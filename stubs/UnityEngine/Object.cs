@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity itself): objects, components and transforms, doing the
-// plain things that shared/ENGINE.md lists so that the game's scripts run.
+// plain things that the game's scripts need to run.
 using System.Collections;
 using System.Collections.Generic;
 

@@ -33,10 +33,11 @@ public class UpgradeParas:MonoBehaviour {
 			TXT_TEXT[function].active = true;
 			text.text = textDetail;
 		} else {
-			// Before anything has been selected, or after the last reset set the function to -1,
-			// this index is out of range.
-			TXT_TITLE[function].active = false;
-			TXT_TEXT[function].active = false;
+			// After the last reset set the function to -1 there are no texts to hide.
+			if (function >= 0) {
+				TXT_TITLE[function].active = false;
+				TXT_TEXT[function].active = false;
+			}
 			function = -1;
 			text.text = string.Empty;
 		}

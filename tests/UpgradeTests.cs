@@ -66,6 +66,10 @@ public class UpgradeTests : GameTest {
 		Assert.True(Live("Title11"));
 		Do("click Cancel");
 		Assert.False(Live("Detail") || Live("Box"));
+		// A second reset, with nothing selected, has no texts to hide and leaves the label clear.
+		UpgradeParas detail = GameObject.Find("Upgrade11").GetComponent<UpgradeBt>().myDetail.GetComponent<UpgradeParas>();
+		detail.SetContext(0);
+		Assert.Equal(string.Empty, detail.text.text);
 	}
 
 	[Fact]

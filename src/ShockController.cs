@@ -30,7 +30,8 @@ public class ShockController : MonoBehaviour
 	{
 		if(isShock)
 		{			
-			if(shockTime > 0)
+			// One more step after the time is up when the root is still down, so it ends at rest.
+			if(shockTime > 0 || amplitude < 0)
 			
 			{
 				// The sign flips every step, so the root moves up and then back down by the same
@@ -86,7 +87,9 @@ public class ShockController : MonoBehaviour
 		{
 			isShock = true;
 			
-			amplitude = AMPLITUDE_MAX;
+			// A shake started while the root is down keeps the sign, so the next step brings it back.
+			if(amplitude >= 0)
+				amplitude = AMPLITUDE_MAX;
 			
 			shockTime = SHOCK_TIME[shockLv];
 

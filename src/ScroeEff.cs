@@ -21,7 +21,6 @@ public class ScroeEff : MonoBehaviour {
 		Vector3 w2s=Camera.main.WorldToScreenPoint(PointPosition);
 		// The fade starts once this counter passes 50 (about one second) and the text is gone
 		// about 0.14 s later, at 57.
-		GetHitEffect += Time.deltaTime*50;
 				
 		GUI.color = new Color(1,1,1,1-(GetHitEffect-50)/7);
 		GUI.skin=PointSkinShadow;
@@ -35,6 +34,8 @@ public class ScroeEff : MonoBehaviour {
 		
 	}
 	void Update () {
+		// Counted here, once a frame: OnGUI runs for each GUI event, more than once a frame.
+		GetHitEffect += Time.deltaTime*50;
 		targY-= Time.deltaTime*50;
 	}
 	

@@ -80,7 +80,7 @@ public class StarBehaviour : MonoBehaviour {
                 }
                 else
                 {
-                    if (this.transform.position.y - moveSpeed <= myPosY - moveMax)
+                    if (this.transform.position.y + moveSpeed <= myPosY - moveMax)
                     {
                         moveSpeed = -moveSpeed;
                     }

@@ -178,7 +178,7 @@ public class GlobalManager
     public static void ResetProfile(int index)
     {
         int i;
-        for (i=2; i<=18; i++) {
+        for (i=RS_PROFILE_KEY_ENERGY_LV; i<=RS_PROFILE_KEY_NUM; i++) {
             SaveProfile (i, index, 0);
 		}
     }

@@ -121,8 +121,9 @@ public class MainChar : MonoBehaviour
 		GlobalManager.Init();
 		GlobalManager.InitRecordStore();
 		GlobalManager.SetProfileIndex(0);
-		// Option 1 being zero makes steering come from SetController instead of device tilt.
-		hasControlled = GlobalManager.GetSysOption(1) == 0;
+		// The button-control option being zero makes steering come from SetController instead of
+		// device tilt.
+		hasControlled = GlobalManager.GetSysOption(GlobalManager.RS_OPTION_KEY_BUTTON_CONTROL) == 0;
 		
 		myCatTrans = transform.FindChild("maincharactor");
 		myCatAnim = GameObject.Find("maincharactor").animation;
@@ -147,51 +148,51 @@ public class MainChar : MonoBehaviour
 		state = STATE_READY;
 		myPosZ = transform.position.z;
 
-		int index = (int)GlobalManager.LoadProfile(2);
+		int index = (int)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_ENERGY_LV);
 		// Upgrade levels are loaded from profile slots and turned into values; the same slot
 		// number is used for loading and lookup.
-		myEnergyValue = ENERGY_BASE_VALUE * GlobalManager.GetUpgradeValue(2, index);
+		myEnergyValue = ENERGY_BASE_VALUE * GlobalManager.GetUpgradeValue(GlobalManager.RS_PROFILE_KEY_ENERGY_LV, index);
 		myEnergyValueMax = myEnergyValue;
 		
-		index = (int)GlobalManager.LoadProfile(4);
-		myEnergyRDValue = GlobalManager.GetUpgradeValue(4, index);
+		index = (int)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_ENERGY_REDUCE_DIR);
+		myEnergyRDValue = GlobalManager.GetUpgradeValue(GlobalManager.RS_PROFILE_KEY_ENERGY_REDUCE_DIR, index);
 		
-		index = (int)GlobalManager.LoadProfile(9);
-		myEnergyRAValue = GlobalManager.GetUpgradeValue(9, index);
+		index = (int)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_ENERGY_REDUCE_ALL);
+		myEnergyRAValue = GlobalManager.GetUpgradeValue(GlobalManager.RS_PROFILE_KEY_ENERGY_REDUCE_ALL, index);
 		
-		index = (int)GlobalManager.LoadProfile(12);
+		index = (int)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_ENERGY_ADDITION_LV);
 		// The refill is a share of the maximum, so food gives back the same fraction whatever the
 		// energy upgrade is.
-		myEnergyAdd = myEnergyValueMax * GlobalManager.GetUpgradeValue(12, index);
+		myEnergyAdd = myEnergyValueMax * GlobalManager.GetUpgradeValue(GlobalManager.RS_PROFILE_KEY_ENERGY_ADDITION_LV, index);
 		
-		index = (int)GlobalManager.LoadProfile(3);
-		myAcclerationTimeAddAll = GlobalManager.GetUpgradeValue(3, index);
+		index = (int)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_ACC_ADD_TIME_ALL);
+		myAcclerationTimeAddAll = GlobalManager.GetUpgradeValue(GlobalManager.RS_PROFILE_KEY_ACC_ADD_TIME_ALL, index);
 		
-		index = (int)GlobalManager.LoadProfile(6);
-		myAcclerationTimeAddBird = GlobalManager.GetUpgradeValue(6, index);
+		index = (int)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_ACC_ADD_TIME_BIRD);
+		myAcclerationTimeAddBird = GlobalManager.GetUpgradeValue(GlobalManager.RS_PROFILE_KEY_ACC_ADD_TIME_BIRD, index);
 		
-		index = (int)GlobalManager.LoadProfile(5);
-		myStartSpeedAdd = GlobalManager.GetUpgradeValue(5, index);
+		index = (int)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_VELOCITY_ADD_START);
+		myStartSpeedAdd = GlobalManager.GetUpgradeValue(GlobalManager.RS_PROFILE_KEY_VELOCITY_ADD_START, index);
 		
-		index = (int)GlobalManager.LoadProfile(7);
-		myStarColletorRange = Camera.mainCamera.orthographicSize * GlobalManager.GetUpgradeValue(7, index);
+		index = (int)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_STAR_COLLECTOR);
+		myStarColletorRange = Camera.mainCamera.orthographicSize * GlobalManager.GetUpgradeValue(GlobalManager.RS_PROFILE_KEY_STAR_COLLECTOR, index);
 		
-		index = (int)GlobalManager.LoadProfile(8);
-		myStarAddScore = GlobalManager.GetUpgradeValue(8, index);
+		index = (int)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_STAR_ADD_SCORE);
+		myStarAddScore = GlobalManager.GetUpgradeValue(GlobalManager.RS_PROFILE_KEY_STAR_ADD_SCORE, index);
 		
-		index = (int)GlobalManager.LoadProfile(10);
-		myWindmillForceAdd = GlobalManager.GetUpgradeValue(10, index);
+		index = (int)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_WINDMILL_ADD_POWER);
+		myWindmillForceAdd = GlobalManager.GetUpgradeValue(GlobalManager.RS_PROFILE_KEY_WINDMILL_ADD_POWER, index);
 				
-		index = (int)GlobalManager.LoadProfile(11);
-		myRisisForceReduce = GlobalManager.GetUpgradeValue(11, index);
+		index = (int)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_RISISRANCE_REDUCE);
+		myRisisForceReduce = GlobalManager.GetUpgradeValue(GlobalManager.RS_PROFILE_KEY_RISISRANCE_REDUCE, index);
 		
 		myCatAnim.animation.Play(ANIMATION_NAME[myAnimIndex], AnimationPlayMode.Stop);
 		
 		/* -- refresh energe bar display -- */
-		index = (int)GlobalManager.LoadProfile(2);
+		index = (int)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_ENERGY_LV);
 		GameObject S0Display = GameObject.Find("EnergyBar");
 		// The bar grows with the energy upgrade, e.g. a value of 2 gives a scale of 1.5.
-		Vector3 newscale = new Vector3(GlobalManager.GetUpgradeValue(2, index) * 0.25f + 1, 1, 1);
+		Vector3 newscale = new Vector3(GlobalManager.GetUpgradeValue(GlobalManager.RS_PROFILE_KEY_ENERGY_LV, index) * 0.25f + 1, 1, 1);
 		S0Display.transform
 			.localScale = newscale;
 		myEnergyDisplay = S0Display.GetComponent<UISlider>();
@@ -909,9 +910,9 @@ public class MainChar : MonoBehaviour
 	///save game data
 	public void SaveGameScore(bool isAbandon)
 	{
-		float totalflight = GlobalManager.LoadProfile(14);
-		int totalBird = (int)GlobalManager.LoadProfile(15);
-		int totalPlay = (int)GlobalManager.LoadProfile(16);
+		float totalflight = GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_DISTANCE);
+		int totalBird = (int)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_SCORE);
+		int totalPlay = (int)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_TIME);
 		
 		float curFlightDistance = 0;
 		int   curScore = 0;
@@ -921,10 +922,10 @@ public class MainChar : MonoBehaviour
 			curScore = (int)myScore;
 		}
 
-		GlobalManager.SaveProfile(14, totalflight + curFlightDistance);		
+		GlobalManager.SaveProfile(GlobalManager.RS_PROFILE_KEY_DISTANCE, totalflight + curFlightDistance);		
 		// Slot 15 gains the score, not the bird count as the local name suggests.
-		GlobalManager.SaveProfile(15, totalBird + curScore);
-		GlobalManager.SaveProfile(16, totalPlay + 1);
+		GlobalManager.SaveProfile(GlobalManager.RS_PROFILE_KEY_SCORE, totalBird + curScore);
+		GlobalManager.SaveProfile(GlobalManager.RS_PROFILE_KEY_TIME, totalPlay + 1);
 	}
 
 	private void CalculateScore()

@@ -15,9 +15,9 @@ public class UpgradeOkBt:MonoBehaviour {
 		myBox.active = false;
 		
 		UpgradeParas myParas = myWindow.GetComponent<UpgradeParas>();
-		// GetFunctionCode returns the zero-based type, so adding 2 gives the profile key, e.g. 0
-		// to ENERGY_LV (2).
-		int function = myParas.GetFunctionCode() + 2;
+		// GetFunctionCode returns the zero-based type, so adding the first upgrade key gives the
+		// profile key, e.g. 0 to ENERGY_LV (2).
+		int function = myParas.GetFunctionCode() + GlobalManager.RS_PROFILE_KEY_ENERGY_LV;
 		int point = (int)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_SCORE);
 		int currentLV = (int)GlobalManager.LoadProfile (function);
 		int upLV = currentLV + 1;

@@ -22,8 +22,9 @@ public class UpgradeParas:MonoBehaviour {
 	public void SetContext (int index) {
 		if (index > 0) {
 			function = index-1;
-			// The zero-based function plus 2 gives the profile key of the upgrade level.
-			int snapshot = function+2;
+			// The zero-based function plus the first upgrade key gives the profile key of the upgrade
+			// level.
+			int snapshot = function+GlobalManager.RS_PROFILE_KEY_ENERGY_LV;
 			int currentLV = (int)GlobalManager.LoadProfile(snapshot) ;
 			int upLV = currentLV + 1;
 			int point = (int)GlobalManager.GetUpgradePoint(snapshot, upLV);

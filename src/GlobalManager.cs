@@ -239,8 +239,7 @@ public class GlobalManager
     private static float LoadProfile(int keyIndex, int index)
     {
         // Profile keys get the profile number appended, e.g. "SCORE0"; a missing key reads as 0.
-        float rs = PlayerPrefs.GetFloat(RS_KEY_NAME[keyIndex] + index, 0);
-        return rs;
+        return PlayerPrefs.GetFloat(RS_KEY_NAME[keyIndex] + index, 0);
     }
 
     // 儲存單一profile的設定
@@ -308,7 +307,7 @@ public class GlobalManager
     /// </summary>
     public static void InitGlobalSetting()
     {
-        float id = (float)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_MUTE);
+        float id = GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_MUTE);
         //load sound profile
         if (id == 0)
         {

@@ -130,8 +130,7 @@ public class MainChar : MonoBehaviour
 		myColliderTrans = transform.FindChild("collider");
 		myShockController = Camera.mainCamera.transform.GetComponent<ShockController>();
 		Transform _temp = transform.FindChild("maincharactor").FindChild("cateff");
-		int _childCount = _temp.childCount;      
-		myAccEff = new ParticleSystem[_childCount];
+		myAccEff = new ParticleSystem[_temp.childCount];
 		int _acc_eff_counter = 0;
 		foreach(Transform child in _temp)
 		{
@@ -192,9 +191,7 @@ public class MainChar : MonoBehaviour
 		index = (int)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_ENERGY_LV);
 		GameObject S0Display = GameObject.Find("EnergyBar");
 		// The bar grows with the energy upgrade, e.g. a value of 2 gives a scale of 1.5.
-		Vector3 newscale = new Vector3(GlobalManager.GetUpgradeValue(GlobalManager.RS_PROFILE_KEY_ENERGY_LV, index) * 0.25f + 1, 1, 1);
-		S0Display.transform
-			.localScale = newscale;
+		S0Display.transform.localScale = new Vector3(GlobalManager.GetUpgradeValue(GlobalManager.RS_PROFILE_KEY_ENERGY_LV, index) * 0.25f + 1, 1, 1);
 		myEnergyDisplay = S0Display.GetComponent<UISlider>();
 		/* -- refresh energe bar display over -- */
 		GameObject display = GameObject.Find("DisplaySpeed");
@@ -496,12 +493,10 @@ public class MainChar : MonoBehaviour
 		float velocityX  = 0;
 		float velocityY  = 0;
 		
-		Vector3 currentPos = mouseDeltaPos;
-		
 		// Launch speed is twice the last non-zero drag movement per frame, raised by the start
 		// speed perk.
-		velocityX = currentPos.x * 2 * (1 + myStartSpeedAdd);
-		velocityY = currentPos.y * 2 * (1 + myStartSpeedAdd);
+		velocityX = mouseDeltaPos.x * 2 * (1 + myStartSpeedAdd);
+		velocityY = mouseDeltaPos.y * 2 * (1 + myStartSpeedAdd);
 		
 		// A backward fling is mirrored so the character always starts moving forward.
 		if(velocityX < 0 )
@@ -875,19 +870,16 @@ public class MainChar : MonoBehaviour
 	
 	public void SetSpeedDisplay()
 	{
-		string temp = string.Empty + Mathf.Round(rigidbody.velocity.magnitude)/50;
-		mySpeedDisplay.text = "" + temp + " m/s";
+		mySpeedDisplay.text = string.Empty + Mathf.Round(rigidbody.velocity.magnitude)/50 + " m/s";
 	}
 	public void SetDistanceDisplay()
 	{
-		string temp = string.Empty + Mathf.Round(myFlyingDistance)/50;
-		myDistanceDisplay.text = "" + temp + " m"; 
+		myDistanceDisplay.text = string.Empty + Mathf.Round(myFlyingDistance)/50 + " m";
 	}
 	public void SetAltitudeDisplay()
 	{
 		float height = myFlyingAltitude >= 0 ? myFlyingAltitude : 0 ;
-		string temp = string.Empty + Mathf.Round(height)/50;
-		myAltitudeDisplay.text = "" + temp + " m"; 
+		myAltitudeDisplay.text = string.Empty + Mathf.Round(height)/50 + " m";
 	}
 	
 	public void SetGameOverDisplay()
@@ -896,8 +888,7 @@ public class MainChar : MonoBehaviour
 		myGameOverStar.text = string.Empty + myStarNum;
 		
 		myGameOverDistance = GameObject.Find("GameOverDistance").GetComponent<UILabel>();
-		string temp = string.Empty + Mathf.Round(myFlyingDistance)/50;
-		myGameOverDistance.text = string.Empty + temp + "m";
+		myGameOverDistance.text = string.Empty + Mathf.Round(myFlyingDistance)/50 + "m";
 		
 		myGameOverBird = GameObject.Find("GameOverBird").GetComponent<UILabel>();
 		myGameOverBird.text = string.Empty + myBirdNum;

@@ -19,8 +19,7 @@ public class MainCharEff : MonoBehaviour
 		// speed, e.g. speed 200 gives 100 particles per second.
 		if(myPS.enableEmission)
 		{
-			float currentSpeed = myCat.rigidbody.velocity.magnitude / 2;
-			myPS.emissionRate = currentSpeed;
+			myPS.emissionRate = myCat.rigidbody.velocity.magnitude / 2;
 		}
 	}
 }

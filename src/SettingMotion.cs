@@ -8,7 +8,7 @@ public class SettingMotion:MonoBehaviour {
 	/// The checkbox mirrors the stored button-control option; any value other than 1 counts as off.
 	/// </summary>
 	void Start () {
-		myCheckBox = (UICheckbox)transform.GetComponent<UICheckbox>();
+		myCheckBox = transform.GetComponent<UICheckbox>();
 		myCheckBox.startsChecked = false;
 		myCheckBox.isChecked = GlobalManager.GetSysOption(GlobalManager.RS_OPTION_KEY_BUTTON_CONTROL)==1?true:false;
 	}

@@ -8,7 +8,7 @@ public class SettingTeach:MonoBehaviour {
 	/// The checkbox mirrors the replay-all-tutorials flag from the active profile.
 	/// </summary>
 	void Start () {
-		myCheckBox = (UICheckbox)transform.GetComponent<UICheckbox>();
+		myCheckBox = transform.GetComponent<UICheckbox>();
 		myCheckBox.startsChecked = false;
 		myCheckBox.isChecked = (GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_TEACH_ALL)==1)?true:false;
 	}

@@ -29,7 +29,7 @@ public class StarManager : MonoBehaviour {
         {
             // A batch is small 50% of the time, medium 30% and large 20%. The int Range excludes
             // its max, so maxDensity 10 gives 0–1, 0–4 or 0–9.
-            int percentage = (Random.Range(0, 100));
+            int percentage = Random.Range(0, 100);
             int density = 0;
             if (percentage < 50)
             {

@@ -5,7 +5,7 @@ public class FlyProcessBar:MonoBehaviour {
 	public Transform myPointb = null;
 
 	private UISlider mySlider;
-	private float process;
+	private float progress;
 
 	/// <summary>
 	/// Fills the slider with the share of the current level already flown, clamped to 1.
@@ -18,13 +18,13 @@ public class FlyProcessBar:MonoBehaviour {
 		int levelLength = GlobalManager.GetLevelLength(levelIndex);
 		float distance = GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_DISTANCE);
 		// Example: 3000 flown on a level of 2000 gives 1.5, which is clamped to 1.
-		process = distance / levelLength;
+		progress = distance / levelLength;
 		
-		if (process > 1) {
-			process = 1;
+		if (progress > 1) {
+			progress = 1;
 		}
 		
-		mySlider.sliderValue = process;
+		mySlider.sliderValue = progress;
 	}
 	
 	void Update () {

@@ -307,9 +307,9 @@ public class GlobalManager
     /// </summary>
     public static void InitGlobalSetting()
     {
-        float id = GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_MUTE);
+        float volume = GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_MUTE);
         //load sound profile
-        if (id == 0)
+        if (volume == 0)
         {
             AudioListener.pause = true;
             AudioListener.volume = 0;

@@ -4,7 +4,7 @@ public class LowSpeedWarning:MonoBehaviour {
 	public GameObject[] myFrame;
 	public GameObject myCat;
 	float playtime = 0.0f;
-	bool fisrt = false;
+	bool showFirst = false;
 	MainChar mainChar;
 
 	// Use this for initialization
@@ -20,11 +20,11 @@ public class LowSpeedWarning:MonoBehaviour {
 		if(myCat.rigidbody.velocity.x <= 150 && mainChar.IsFlyingState()) {
 			playtime += Time.fixedDeltaTime;
 			if(playtime > 0.1) {
-				fisrt = (!fisrt);
+				showFirst = (!showFirst);
 				playtime = 0;
 			}
-			myFrame[0].active = fisrt;
-			myFrame[1].active = (!fisrt);
+			myFrame[0].active = showFirst;
+			myFrame[1].active = (!showFirst);
 		} else {
 			// Both frames are hidden whenever the warning condition does not hold.
 			myFrame[0].active = false;

@@ -129,12 +129,12 @@ public class MainChar : MonoBehaviour
 		myCatAnim = GameObject.Find("maincharactor").animation;
 		myColliderTrans = transform.FindChild("collider");
 		myShockController = Camera.mainCamera.transform.GetComponent<ShockController>();
-		Transform _temp = transform.FindChild("maincharactor").FindChild("cateff");
-		myAccEff = new ParticleSystem[_temp.childCount];
-		int _acc_eff_counter = 0;
-		foreach(Transform child in _temp)
+		Transform catEff = transform.FindChild("maincharactor").FindChild("cateff");
+		myAccEff = new ParticleSystem[catEff.childCount];
+		int accEffIndex = 0;
+		foreach(Transform child in catEff)
 		{
-			myAccEff[_acc_eff_counter++] = child.GetComponent<ParticleSystem>();
+			myAccEff[accEffIndex++] = child.GetComponent<ParticleSystem>();
 		}
 		
 		InitSFX();
@@ -189,10 +189,10 @@ public class MainChar : MonoBehaviour
 		
 		/* -- refresh energe bar display -- */
 		index = (int)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_ENERGY_LV);
-		GameObject S0Display = GameObject.Find("EnergyBar");
+		GameObject energyBar = GameObject.Find("EnergyBar");
 		// The bar grows with the energy upgrade, e.g. a value of 2 gives a scale of 1.5.
-		S0Display.transform.localScale = new Vector3(GlobalManager.GetUpgradeValue(GlobalManager.RS_PROFILE_KEY_ENERGY_LV, index) * 0.25f + 1, 1, 1);
-		myEnergyDisplay = S0Display.GetComponent<UISlider>();
+		energyBar.transform.localScale = new Vector3(GlobalManager.GetUpgradeValue(GlobalManager.RS_PROFILE_KEY_ENERGY_LV, index) * 0.25f + 1, 1, 1);
+		myEnergyDisplay = energyBar.GetComponent<UISlider>();
 		/* -- refresh energe bar display over -- */
 		GameObject display = GameObject.Find("DisplaySpeed");
 		mySpeedDisplay = display.GetComponent<UILabel>();
@@ -567,13 +567,13 @@ public class MainChar : MonoBehaviour
 				
 				PlaySFX(SFX_INDEX_STAR);
 				
-				StarBehaviour par = c.gameObject.GetComponent<StarBehaviour>();
-				if(par == null)
+				StarBehaviour star = c.gameObject.GetComponent<StarBehaviour>();
+				if(star == null)
 				{
 					Debug.Log("null star script");
 				}
 				// A null component is logged, but the call still runs and would throw.
-				par.SetDie((int)myStarAddScore + 5);
+				star.SetDie((int)myStarAddScore + 5);
 			}
 			break;
 		case "Bird(Clone)":
@@ -902,7 +902,7 @@ public class MainChar : MonoBehaviour
 	public void SaveGameScore(bool isAbandon)
 	{
 		float totalflight = GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_DISTANCE);
-		int totalBird = (int)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_SCORE);
+		int totalScore = (int)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_SCORE);
 		int totalPlay = (int)GlobalManager.LoadProfile(GlobalManager.RS_PROFILE_KEY_TIME);
 		
 		float curFlightDistance = 0;
@@ -914,8 +914,7 @@ public class MainChar : MonoBehaviour
 		}
 
 		GlobalManager.SaveProfile(GlobalManager.RS_PROFILE_KEY_DISTANCE, totalflight + curFlightDistance);		
-		// Slot 15 gains the score, not the bird count as the local name suggests.
-		GlobalManager.SaveProfile(GlobalManager.RS_PROFILE_KEY_SCORE, totalBird + curScore);
+		GlobalManager.SaveProfile(GlobalManager.RS_PROFILE_KEY_SCORE, totalScore + curScore);
 		GlobalManager.SaveProfile(GlobalManager.RS_PROFILE_KEY_TIME, totalPlay + 1);
 	}
 
@@ -923,11 +922,11 @@ public class MainChar : MonoBehaviour
 	{
 		// Stars give 5 points each, birds 20 and each metre 1.2; e.g. 3 stars, 1000 units and 2
 		// birds give 15 + 24 + 40 = 79.
-		int ss = (int)myStarNum * 5;
-		ss += (int)(Mathf.Round(myFlyingDistance)/50 * 1.2f);
-		ss += (int)myBirdNum * 20;
+		int flightScore = (int)myStarNum * 5;
+		flightScore += (int)(Mathf.Round(myFlyingDistance)/50 * 1.2f);
+		flightScore += (int)myBirdNum * 20;
 		
-		myScore += ss;
+		myScore += flightScore;
 	}
 	
 	public void SetTeachState(bool b)

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class ScroeEff : MonoBehaviour {
 	public float Point ;
-	float GetHitEffect;
+	float fadeCounter;
 	float targY;
 	public Vector3 PointPosition;
 	public GUISkin PointSkin;
@@ -22,7 +22,7 @@ public class ScroeEff : MonoBehaviour {
 		// The fade starts once this counter passes 50 (about one second) and the text is gone
 		// about 0.14 s later, at 57.
 				
-		GUI.color = new Color(1,1,1,1-(GetHitEffect-50)/7);
+		GUI.color = new Color(1,1,1,1-(fadeCounter-50)/7);
 		GUI.skin=PointSkinShadow;
 		// Four offset copies in the shadow skin form an outline behind the main label drawn last.
 		GUI.Label(new Rect(w2s.x+8, targY-2, 80,70), "+"+Point.ToString()); // show with shadow.
@@ -35,7 +35,7 @@ public class ScroeEff : MonoBehaviour {
 	}
 	void Update () {
 		// Counted here, once a frame: OnGUI runs for each GUI event, more than once a frame.
-		GetHitEffect += Time.deltaTime*50;
+		fadeCounter += Time.deltaTime*50;
 		targY-= Time.deltaTime*50;
 	}
 	

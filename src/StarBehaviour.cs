@@ -122,10 +122,10 @@ public class StarBehaviour : MonoBehaviour {
     /// The visuals are hidden while the score child stays active. The object lives 2 more seconds
     /// so the score effect can play.
     /// </summary>
-    public void SetDie(int s)
+    public void SetDie(int point)
     {
         score.active = true;
-        this.scoreEff.Point = s;
+        this.scoreEff.Point = point;
         this.scoreEff.PointPosition = transform.position;
         this.transform.FindChild("xingxing").gameObject.active = false;
         this.transform.FindChild("Point light").gameObject.active = false;

@@ -36,10 +36,10 @@ public class UpgradeBt:MonoBehaviour {
 	/// Level 3 is the highest level; a maxed upgrade shows the tip instead of the detail panel.
 	/// </summary>
 	void OnClick () {
-		int uriMaxLv = 3;
+		int maxLv = 3;
 		// The type plus 1 gives the profile key for this upgrade's level.
 		int lv = (int)GlobalManager.LoadProfile(functionType+1);
-		if (lv < uriMaxLv) {
+		if (lv < maxLv) {
 			ActiveDetail();
 		}else {
 			if(!tips1.active) {

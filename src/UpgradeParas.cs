@@ -24,10 +24,10 @@ public class UpgradeParas:MonoBehaviour {
 			function = index-1;
 			// The zero-based function plus the first upgrade key gives the profile key of the upgrade
 			// level.
-			int snapshot = function+GlobalManager.RS_PROFILE_KEY_ENERGY_LV;
-			int currentLV = (int)GlobalManager.LoadProfile(snapshot) ;
+			int key = function+GlobalManager.RS_PROFILE_KEY_ENERGY_LV;
+			int currentLV = (int)GlobalManager.LoadProfile(key) ;
 			int upLV = currentLV + 1;
-			int point = (int)GlobalManager.GetUpgradePoint(snapshot, upLV);
+			int point = (int)GlobalManager.GetUpgradePoint(key, upLV);
 			// The label shows the next level on the first line and its cost on the second.
 			string textDetail = string.Empty + upLV + "\n"+ point;
 			TXT_TITLE[function].active = true;
